@@ -1,0 +1,6 @@
+/// <summary>
+/// Saved counts shared between scenes.
+/// </summary>
+public static class SaveManager {
+	public static int revive;
+}
