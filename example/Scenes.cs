@@ -287,7 +287,8 @@ public static class Scenes {
 		Art (bonus, "bonus");
 
 		Services ();
-		Obj ("shop").AddComponent<shopControl> ().enabled = false;
+		// The shop's Update runs after GameControl's, so Escape in the shop has the last word.
 		Obj ("GameControl").AddComponent<GameControl> ();
+		Obj ("shop").AddComponent<shopControl> ().enabled = false;
 	}
 }

@@ -29,6 +29,14 @@ public abstract class Play : IDisposable {
 		return GUI.drawn.Exists (d => d.owner != null && d.owner.name == name);
 	}
 
+	protected static Rect Where (string name) {
+		return GUI.drawn.Find (d => d.owner != null && d.owner.name == name).rect;
+	}
+
+	protected static int Count (string text, string part) {
+		return text.Split (new [] { part }, StringSplitOptions.None).Length - 1;
+	}
+
 	protected static T Get<T> (string name) where T : Component {
 		return GameObject.Find (name).GetComponent<T> ();
 	}
@@ -44,5 +52,25 @@ public abstract class Play : IDisposable {
 		Assert.True (Game.Click ("playBtn2"));
 		Game.Wait (0.5f);
 		Assert.Equal (3, Application.loadedLevel);
+	}
+
+	protected static GameObject Character { get { return GameObject.Find ("2D Character"); } }
+
+	static GameObject enemy;
+
+	// No more enemies: the spawners and what they made are removed.
+	protected static void NoEnemies () {
+		enemy = Get<SpawnScript> ("enemySpawn").obj [0];
+		foreach (GameObject go in Engine.Active ())
+			if (go.name.StartsWith ("enemy"))
+				UnityEngine.Object.Destroy (go);
+		Engine.Frame ();
+	}
+
+	// A new enemy, made as the spawner makes one, where the character is.
+	protected static GameObject EnemyOnCharacter () {
+		var made = (GameObject)UnityEngine.Object.Instantiate (enemy, Character.transform.position, Quaternion.identity);
+		Game.Wait (0.1f);
+		return made;
 	}
 }
