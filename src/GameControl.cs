@@ -520,7 +520,7 @@ public class GameControl : MonoBehaviour {
 	}
 	public void calluniTransformToast(){
 
-		if (PlayerPrefs.GetString ("uniToast").Equals ("ActivateUniToast")) {
+		if (PlayerPrefs.GetString ("uniToast").Equals ("ActivateuniToast")) {
 			GameAttribute.instance.activateUniToast = true;
 		}
 	}

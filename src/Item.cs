@@ -40,6 +40,7 @@ public class Item : MonoBehaviour {
 		} else if (typeItem == TypeItem.PowerUpTransform) {
 			GameAttribute.instance.powerUpTransformEn = true;
 			GameAttribute.instance.Unicorn = true;
+			GameObject.Find ("GameControl").GetComponent<GameControl> ().calluniTransformToast ();
 		}
 		transform.parent = null;
 		transform.position = posStart;

@@ -426,4 +426,57 @@ public class RunTests : Play {
 		Game.Do ("key Escape");
 		Assert.Equal (0, Application.loadedLevel);
 	}
+
+	[Fact]
+	public void FirstTransformPickupShowsTheUnicornToastOnce () {
+		Level ();
+		NoEnemies ();
+		GameObject power = GameObject.Find ("Item[0][5][0]");
+		power.transform.position = Character.transform.position;
+		Game.Wait (0.1f);
+		Assert.True (GameAttribute.instance.Unicorn);
+		Assert.True (Drawn ("unicornTransferToast"));
+		Game.Wait (2.6f);
+		Assert.Equal ("DeActivateuniToast", PlayerPrefs.GetString ("uniToast"));
+		Assert.False (Drawn ("unicornTransferToast"));
+		power.transform.position = Character.transform.position;
+		Game.Wait (0.5f);
+		Assert.False (Drawn ("unicornTransferToast"));
+	}
+
+	[Fact]
+	public void LosingUnicornFormRestartsTheStyleSequence () {
+		Level ();
+		NoEnemies ();
+		Game.Wait (1);
+		BgStyles.instance.StyleSeq.setCurId (7);
+		GameAttribute.instance.Unicorn = true;
+		PlayerHealth.instance.health = 0;
+		EnemyOnCharacter ();
+		Assert.False (GameAttribute.instance.Unicorn);
+		Assert.Equal ("DeActivated", PlayerPrefs.GetString ("uniStartPower"));
+		Assert.Equal (100f, PlayerHealth.instance.health);
+		Assert.DoesNotContain ("Exception", Log);
+		Character.transform.position = new Vector3 (EndPoint (0) + 25, 1.5f, 0);
+		Game.Wait (0.5f);
+		string log = Log.Substring (Log.LastIndexOf ("BG currSM1styleId="));
+		Assert.InRange (int.Parse (log.Substring (18).Split ('\n') [0]), 1, 5);
+	}
+
+	[Fact]
+	public void EveryGameOverShowsABannerAndTheFourthMakesItAnew () {
+		Level ();
+		NoEnemies ();
+		for (int fall = 1; fall <= 4; fall++) {
+			int before = Log.Length;
+			Character.transform.position = new Vector3 (1000, 1.5f, 0);
+			WaitForGameOver ();
+			string log = Log.Substring (before);
+			Assert.Contains ("showBannerView()", log);
+			Assert.Equal (fall == 4, log.Contains ("createBannerView"));
+			Game.Do ("click GameOverRetry");
+			Game.Wait (1);
+		}
+		Assert.DoesNotContain ("Exception", Log);
+	}
 }
