@@ -9,8 +9,7 @@ public class BgStyles : MonoBehaviour {
 	public BaseStylesHorz[] BgStyleObj;
 	public BaseStyleSeq StyleSeq;
 	/// <summary>
-	/// Set in Start, so it stays unassigned until this component's Start has run. Callers that read
-	/// it earlier get nothing.
+	/// Set in Start, and by BgWorld for the styles it makes, so callers reach the level's styles.
 	/// </summary>
 	public static BgStyles instance;
 	/// <summary>

@@ -255,6 +255,7 @@ public class BgWorld : MonoBehaviour
 	private void initBgStyles()
 	{
 		gs = new BgStyles();
+		BgStyles.instance = gs;
 		gs.initBgStyles();
 		gs.initStyleSeq();
 	}
