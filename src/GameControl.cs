@@ -112,6 +112,7 @@ public class GameControl : MonoBehaviour {
 
 
 		restartLoadScene.DeActivate ();
+		StartCoroutine (StartBannerAd ());
 	}
 		
 	void OnGUI() {
@@ -281,6 +282,7 @@ public class GameControl : MonoBehaviour {
 			if (AdMobPluginBanner.instance != null) {
 				AdMobPluginBanner.instance.destroy ();
 			}
+			StartCoroutine (StartBannerAd ());
 			if (Time.timeScale == 1) {
 				Time.timeScale = 0;
 			} else {
@@ -347,6 +349,7 @@ public class GameControl : MonoBehaviour {
 			if (AdMobPluginBanner.instance != null) {
 				AdMobPluginBanner.instance.destroy ();
 			}
+			StartCoroutine (StartBannerAd ());
 			setCoin = true;
 			// The in-place reset also re-enables the clouds animator and the life display
 			// follower. The pause-menu retry above does not.
@@ -524,8 +527,14 @@ public class GameControl : MonoBehaviour {
 			GameAttribute.instance.activateUniToast = true;
 		}
 	}
-	private void StartBannerAd() {
-
+	/// <summary>
+	/// Creates the level's banner once the ad plugin's instance exists, so a game over can show it.
+	/// </summary>
+	private IEnumerator StartBannerAd() {
+		while (AdMobPluginBanner.instance == null) {
+			yield return 0;
+		}
+		AdMobPluginBanner.instance.CreateBannerAd ();
 	}
 		
 

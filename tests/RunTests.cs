@@ -423,7 +423,9 @@ public class RunTests : Play {
 	[Fact]
 	public void EscapeInTheLevelGoesToTheMenu () {
 		Level ();
+		int before = Log.Length;
 		Game.Do ("key Escape");
+		Assert.Contains ("destroyAd()", Log.Substring (before));
 		Assert.Equal (0, Application.loadedLevel);
 	}
 
