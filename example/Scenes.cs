@@ -180,7 +180,7 @@ public static class Scenes {
 		foreach (string n in new [] { "currentDistance", "currentCoins", "bestDistance", "totalCoins", "totalCoinsOnShop" })
 			Num (n);
 
-		// The character: runs at 15 a second, a jump gives 14 up against gravity 29.4.
+		// The character: runs at 15 a second, a jump gives 17 up against gravity 29.4.
 		var ch = Obj ("2D Character", -9.045844f, 2.879091f);
 		ch.tag = "Player";
 		Art (ch, "character");
@@ -214,7 +214,7 @@ public static class Scenes {
 		var control = ch.AddComponent<PlatformerCharacter2D> ();
 		control.magnet = magnet;
 		Set (control, "whatIsGround", (LayerMask)(1 << GroundLayer));
-		Set (control, "jumpForce", 700f);
+		Set (control, "jumpForce", 850f);
 		ch.AddComponent<Platformer2DUserControl> ();
 		var health = ch.AddComponent<PlayerHealth> ();
 		health.ouchClips = new [] { new AudioClip ("ouch") };

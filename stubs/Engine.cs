@@ -59,6 +59,7 @@ namespace UnityEngine {
 			colliders.Clear ();
 			bodies.Clear ();
 			Physics2D.contacts.Clear ();
+			Physics2D.ids.Clear ();
 			building = true;
 			try {
 				scenes [index] ();

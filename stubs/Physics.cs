@@ -77,7 +77,7 @@ namespace UnityEngine {
 		public static Vector2 gravity = new Vector2 (0, -9.81f);
 		public static float friction = 0.4f;
 		internal static HashSet<long> contacts = new HashSet<long> ();
-		static Dictionary<Collider2D, int> ids = new Dictionary<Collider2D, int> ();
+		internal static Dictionary<Collider2D, int> ids = new Dictionary<Collider2D, int> ();
 
 		public static Collider2D OverlapCircle (Vector2 point, float radius, int layerMask) {
 			foreach (Collider2D c in Engine.colliders.ToArray ()) {
