@@ -36,9 +36,6 @@ namespace UnityEngine {
 			clone.Wake ();
 			return clone;
 		}
-		public static Object Instantiate (Object original) {
-			return Instantiate (original, ((GameObject)original).transform.position, Quaternion.identity);
-		}
 
 		// Every field, the scripts' own and the stand-in's, is copied; references into the cloned
 		// hierarchy are pointed at the clone.
