@@ -53,36 +53,16 @@ public static class Scenes {
 		slot++;
 	}
 
-	static Button Btn (string name, Button.startOpt start = Button.startOpt.onActivate) {
-		var b = Obj (name).AddComponent<Button> ();
-		b.frames = new List<Texture> { Tex (name), Tex (name + " pressed") };
-		b.startOption = start;
-		Place (b);
-		return b;
-	}
-
-	static pauseButton PauseBtn (string name, pauseButton.startOpt start = pauseButton.startOpt.onActivate) {
-		var b = Obj (name).AddComponent<pauseButton> ();
-		b.frames = new List<Texture> { Tex (name), Tex (name + " pressed") };
-		b.startOption = start;
-		Place (b);
-		return b;
-	}
-
-	static Label Lbl (string name, Label.startOpt start = Label.startOpt.onActivate) {
-		var l = Obj (name).AddComponent<Label> ();
-		l.frame = Tex (name);
-		l.startOption = start;
-		Place (l);
-		return l;
-	}
-
-	static pauseLabel PauseLbl (string name) {
-		var l = Obj (name).AddComponent<pauseLabel> ();
-		l.frame = Tex (name);
-		l.startOption = pauseLabel.startOpt.onActivate;
-		Place (l);
-		return l;
+	// A button or label at the next free place, with its art and how it starts.
+	static T Widget<T> (string name, object start) where T : Component {
+		var w = Obj (name).AddComponent<T> ();
+		if (typeof(T).GetField ("frames") != null)
+			Set (w, "frames", new List<Texture> { Tex (name), Tex (name + " pressed") });
+		else
+			Set (w, "frame", Tex (name));
+		Set (w, "startOption", start);
+		Place (w);
+		return w;
 	}
 
 	static NumLabel Num (string name) {
@@ -118,12 +98,12 @@ public static class Scenes {
 		foreach (string b in new [] { "playBtn", "settings", "about", "sound", "help", "more", "facebook", "twitter", "home", "helpHome",
 			"backBtn", "playBtn2", "buyMagnet", "buy5xCoin", "buySheild", "buyUniStart", "buyreLife",
 			"metroCircusBtn", "cycleBoyBtn", "fishingCatBtn", "xlMotoBtn", "closeAppBtn", "yes", "no" })
-			Btn (b);
+			Widget<Button> (b, Button.startOpt.onActivate);
 		foreach (string l in new [] { "muteSound", "overlay", "aboutScreen", "helpScreen", "policyScreen", "headerShop", "exitLabel", "rateMeLabel",
 			"magnetNotification", "5xCoinNotification", "sheildNotification", "unicornNotification", "reLifeNotification",
 			"magnetNotificationPurchased", "fivexCoinNotificationPurchased", "sheildNotificationPurchased",
 			"unicornNotificationPurchased", "reLifeNotificationPurchased" })
-			Lbl (l);
+			Widget<Label> (l, Label.startOpt.onActivate);
 		Num ("totalCoins");
 		Services ();
 		Obj ("MenuControl").AddComponent<MenuControl> ();
@@ -163,20 +143,20 @@ public static class Scenes {
 
 	static void CaveScene () {
 		slot = 0;
-		PauseBtn ("pause", pauseButton.startOpt.onStart);
+		Widget<pauseButton> ("pause", pauseButton.startOpt.onStart);
 		foreach (string b in new [] { "retry", "resume", "quit", "reLifeBtn", "reLifeCancel" })
-			PauseBtn (b);
+			Widget<pauseButton> (b, pauseButton.startOpt.onActivate);
 		foreach (string l in new [] { "pauseScreenOverlay", "restartLoadScene", "relifeLabel" })
-			PauseLbl (l);
+			Widget<pauseLabel> (l, pauseLabel.startOpt.onActivate);
 		foreach (string b in new [] { "jump", "hit", "uniJump", "uniHit", "activateMagnet", "activateFivex", "activateSheild",
 			"GameOverRetry", "GameOverQuit", "GameOverShop", "ShopPlayBtn", "buyMagnet", "buy5xCoin", "buySheild", "buyUniStart", "buyreLife" })
-			Btn (b);
-		Lbl ("coinSymbol", Label.startOpt.onStart);
+			Widget<Button> (b, Button.startOpt.onActivate);
+		Widget<Label> ("coinSymbol", Label.startOpt.onStart);
 		foreach (string l in new [] { "GameOverBgOverLay", "jumpToast", "hitToast", "unicornTransferToast", "headerShop", "header",
 			"magnetNotification", "5xCoinNotification", "sheildNotification", "unicornNotification", "reLifeNotification",
 			"magnetNotificationPurchased", "fivexCoinNotificationPurchased", "sheildNotificationPurchased",
 			"unicornNotificationPurchased", "reLifeNotificationPurchased" })
-			Lbl (l);
+			Widget<Label> (l, Label.startOpt.onActivate);
 		foreach (string n in new [] { "currentDistance", "currentCoins", "bestDistance", "totalCoins", "totalCoinsOnShop" })
 			Num (n);
 
