@@ -120,13 +120,15 @@ public static class Scenes {
 		bar.rect_percent_text = new Rect (1024, 900, 300, 100);
 	}
 
+	// A piece's collider is centred on its place, as its sprite is; pieces laid a piece's width
+	// apart meet.
 	static GameObject Ground (string name, float width) {
 		var g = Obj (name);
 		g.tag = "ground";
 		g.layer = GroundLayer;
 		var box = g.AddComponent<BoxCollider2D> ();
 		box.size = new Vector2 (width, 20);
-		box.center = new Vector2 (width / 2, -10);
+		box.center = new Vector2 (0, -10);
 		Art (g, name);
 		return g;
 	}
@@ -200,7 +202,7 @@ public static class Scenes {
 		health.ouchClips = new [] { new AudioClip ("ouch") };
 		health.explosion = explosion;
 
-		Ground ("StartGround", 70).transform.position = new Vector3 (-30, 0.5f, 0);
+		Ground ("StartGround", 70).transform.position = new Vector3 (5, 0.5f, 0);
 
 		var cam = Obj ("Main Camera", 13.01575f, -1.366024f);
 		cam.tag = "MainCamera";

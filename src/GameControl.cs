@@ -104,8 +104,8 @@ public class GameControl : MonoBehaviour {
 		hitToast=(Label)GameObject.Find("hitToast").GetComponent ("Label");
 		uniCornToast=(Label)GameObject.Find("unicornTransferToast").GetComponent ("Label");
 
-		// cancelPressed stays true for the rest of this scene, so the revive offer is not shown
-		// again after one cancel.
+		// cancelPressed stays true for the rest of this run, so the revive offer is not shown
+		// again after one cancel. An in-place retry clears it for the new run.
 		cancelPressed = false;
 		// setCoin lets the game-over block fill the score labels once, not every frame.
 		setCoin = true;
@@ -224,6 +224,7 @@ public class GameControl : MonoBehaviour {
 		}
 		if (reLifeCancel.isHitReleased ()) {
 			GameAttribute.instance.reLifeCanceled = true;
+			GameAttribute.instance.activateRelife = false;
 			cancelPressed = true;
 			reLifeBtn.DeActivate ();
 			reLifeCancel.DeActivate ();
@@ -351,6 +352,7 @@ public class GameControl : MonoBehaviour {
 			}
 			StartCoroutine (StartBannerAd ());
 			setCoin = true;
+			cancelPressed = false;
 			// The in-place reset also re-enables the clouds animator and the life display
 			// follower. The pause-menu retry above does not.
 			if (character != null) {
@@ -499,6 +501,7 @@ public class GameControl : MonoBehaviour {
 			if (AdMobPluginBanner.instance != null) {
 				AdMobPluginBanner.instance.destroy ();
 			}
+			Time.timeScale = 1;
 			Application.LoadLevel(0);
 			return;
 		}

@@ -89,10 +89,8 @@ public class MainMenu : MonoBehaviour {
 	}
 
 	public void AboutDeactivated (float transitTime) {
-		// This clears infoActivated, not aboutActivated, so AboutActivated still treats the about
-		// panel as shown after this call.
-		infoActivated = false;
-		StartCoroutine(FunctionLibrary.MoveElementBy(about, new Vector2(0 , 7.75f), transitTime));
+		aboutActivated = false;
+		StartCoroutine(FunctionLibrary.MoveElementBy(about, new Vector2(0 , -7.75f), transitTime));
 
 	}
 

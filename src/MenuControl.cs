@@ -204,9 +204,9 @@ public class MenuControl : MonoBehaviour {
 			unicornPurchaseLabel.Activate();
 			buyUniStart.DeActivate();
 		}
-		// Count is shared by all five flags, so with two flags set it moves by 2 per frame and can
-		// pass 120 without matching; with one flag the label clears after 120 frames.
-		if(Count == 120){
+		// Count is shared by all five flags, so with two flags set it moves by 2 per frame; any
+		// count from 120 on clears every notice that is up.
+		if(Count >= 120){
 			if(magnetNotificationActivated){
 				magnetNotificationActivated = false;
 				Count = 0;
@@ -321,6 +321,7 @@ public class MenuControl : MonoBehaviour {
 		
 		else if(helpHome.isHitReleased()){	
 			AdMobPluginBanner.instance.showBannerAd();
+			active = false;
 			policyScreen.DeActivate();
 			helpHome.DeActivate();
 			HelpScreen.DeActivate();
@@ -344,6 +345,7 @@ public class MenuControl : MonoBehaviour {
 		}
 		
 		else if(play.isHitReleased()){
+			active = false;
 			overlay.Activate();
 			back.Activate();
 			play.DeActivate();
@@ -539,6 +541,7 @@ public class MenuControl : MonoBehaviour {
 		}
 		else if(Input.GetKeyUp(KeyCode.Escape)){
 			if (activateShop){
+				AdMobPluginBanner.instance.showBannerAd();
 				back.DeActivate();
 				play.Activate();
 				settings.Activate();
@@ -550,6 +553,8 @@ public class MenuControl : MonoBehaviour {
 				activateShop=false;
 			}
 			else if(activateInfoScreen){
+				AdMobPluginBanner.instance.showBannerAd();
+				active = false;
 				policyScreen.DeActivate();
 				helpHome.DeActivate();
 				HelpScreen.DeActivate();
@@ -559,6 +564,7 @@ public class MenuControl : MonoBehaviour {
 				settings.Activate();
 				
 			}else if(activateAboutUsScreen){
+				AdMobPluginBanner.instance.showBannerAd();
 				active = false;
 				home.DeActivate();
 				overlay.DeActivate();
@@ -584,6 +590,7 @@ public class MenuControl : MonoBehaviour {
 				
 			}else if(activateSetting){
 				activateSetting=false;
+				active = false;
 				about.DeActivate();
 				sound.DeActivate();
 				info.DeActivate();
@@ -620,10 +627,8 @@ public class MenuControl : MonoBehaviour {
 				buyreLife.Activate();
 				
 			}else{
-				// For relife the notification label is shown here instead of the purchased label,
-				// while the deactivate pass below hides that same notification label.
-				reLifeNotificationLabel.Activate();
-				reLifeNotificationLabel.initialDelay =0 ;
+				relifePurchaseLabel.Activate();
+				relifePurchaseLabel.initialDelay =0 ;
 			}
 			
 			
@@ -671,7 +676,7 @@ public class MenuControl : MonoBehaviour {
 			if(PlayerPrefs.GetString("relifePower").Equals("DeActivated")){
 				buyreLife.DeActivate();
 			}else{
-				reLifeNotificationLabel.DeActivate();
+				relifePurchaseLabel.DeActivate();
 			}
 			
 			

@@ -254,8 +254,8 @@ public class PlatformerCharacter2D : MonoBehaviour
     {
         if (GameAttribute.instance.powerUp2xEn == true)
         {
-            // powerUp2xEn is not cleared here. While it stays true, the multiply window is
-            // restarted every step and magnet and shield are not checked.
+            // powerUp2xEn is cleared once its window starts, as magnet and shield clear theirs.
+            GameAttribute.instance.powerUp2xEn = false;
             startMultiplyDist(GameAttribute.instance.powerUpMaxDist);
             GameAttribute.instance.multiplyValue = 2;
 

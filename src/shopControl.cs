@@ -80,10 +80,10 @@ public class shopControl : MonoBehaviour {
 		if (PlayerPrefs.GetString ("relifePower").Equals ("DeActivated")) {
 			buyreLife.Activate ();
 		}else{
-			reLifeNotificationLabel.Activate();
+			relifePurchaseLabel.Activate();
 			// Zero delay makes an already-owned label appear at once rather than after its usual
 			// delay.
-			reLifeNotificationLabel.initialDelay=0;
+			relifePurchaseLabel.initialDelay=0;
 		}
 		if (PlayerPrefs.GetString ("uniStartPower").Equals ("DeActivated")) {
 			buyUniStart.Activate ();
@@ -119,7 +119,7 @@ public class shopControl : MonoBehaviour {
 				if (PlayerPrefs.GetString ("relifePower").Equals ("DeActivated")) {
 						buyreLife.DeActivate ();
 				} else {
-						reLifeNotificationLabel.DeActivate ();
+						relifePurchaseLabel.DeActivate ();
 				}
 				if (PlayerPrefs.GetString ("uniStartPower").Equals ("DeActivated")) {
 						buyUniStart.DeActivate ();

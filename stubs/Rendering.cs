@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's drawing, sound and animation parts (UnityEngine 4.x). Nothing
 // is rendered: IMGUI calls are recorded each frame so a host can print what the screen shows, and
 // sounds are logged.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -84,19 +85,26 @@ namespace UnityEngine {
 		public static int depth;
 		public static readonly List<GUIDraw> drawn = new List<GUIDraw> ();
 		internal static Behaviour owner;
-		static Stack<Vector2> groups = new Stack<Vector2> ();
+		// Each open group as its place on screen, clipped to the group it is in.
+		static Stack<Rect> groups = new Stack<Rect> ();
+
+		// A rect given inside the innermost group, placed on screen and clipped to that group.
+		static Rect Clip (Rect r) {
+			if (groups.Count == 0)
+				return r;
+			Rect g = groups.Peek ();
+			float x = Math.Max (g.x + r.x, g.x), y = Math.Max (g.y + r.y, g.y);
+			float right = Math.Min (g.x + r.x + r.width, g.x + g.width), bottom = Math.Min (g.y + r.y + r.height, g.y + g.height);
+			return new Rect (x, y, Math.Max (0, right - x), Math.Max (0, bottom - y));
+		}
 
 		static void Record (Rect r, string content) {
-			foreach (Vector2 g in groups) {
-				r.x += g.x;
-				r.y += g.y;
-			}
-			drawn.Add (new GUIDraw { rect = r, content = content, owner = owner, depth = depth });
+			drawn.Add (new GUIDraw { rect = Clip (r), content = content, owner = owner, depth = depth });
 		}
 		public static void DrawTexture (Rect position, Texture image) { Record (position, image == null ? "" : image.name); }
 		public static void Label (Rect position, string text) { Record (position, text); }
 		public static void Box (Rect position, string text) { Record (position, "box " + text); }
-		public static void BeginGroup (Rect position) { groups.Push (new Vector2 (position.x, position.y)); }
+		public static void BeginGroup (Rect position) { groups.Push (Clip (position)); }
 		public static void EndGroup () { groups.Pop (); }
 	}
 }

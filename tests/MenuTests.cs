@@ -163,6 +163,72 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
+	public void TwoPurchasesCloseTogetherBothClearTheirNotices () {
+		PlayerPrefs.SetFloat ("totalCollectedCoins", 1500);
+		Menu ();
+		Game.Do ("click playBtn");
+		Game.Wait (1);
+		Game.Do ("click buyMagnet");
+		Engine.Frame ();
+		Game.Do ("click buy5xCoin");
+		Game.Wait (3);
+		Assert.False (Drawn ("magnetNotification") || Drawn ("5xCoinNotification"));
+		Assert.True (Drawn ("magnetNotificationPurchased") && Drawn ("fivexCoinNotificationPurchased"));
+	}
+
+	[Fact]
+	public void OwnedReviveShowsItsPurchasedLabelOnlyInTheShop () {
+		PlayerPrefs.SetFloat ("totalCollectedCoins", 5000);
+		Menu ();
+		Game.Do ("click playBtn");
+		Game.Wait (1);
+		Game.Do ("click buyreLife");
+		Game.Wait (3);
+		Game.Do ("click backBtn");
+		Game.Wait (1);
+		Assert.False (Drawn ("reLifeNotificationPurchased") || Drawn ("reLifeNotification"));
+		Game.Do ("click playBtn");
+		Game.Wait (1);
+		Assert.True (Drawn ("reLifeNotificationPurchased"));
+		Assert.False (Drawn ("reLifeNotification"));
+	}
+
+	[Fact]
+	public void SettingsShowTheRowAtOneClickHoweverItWasClosed () {
+		Menu ();
+		foreach (string[] closing in new [] { new [] { "click help", "click helpHome" }, new [] { "key Escape" }, new [] { "click playBtn", "click backBtn" } }) {
+			Game.Do ("click settings");
+			Game.Wait (1);
+			foreach (string step in closing) {
+				Game.Do (step);
+				Game.Wait (1);
+			}
+			Game.Do ("click settings");
+			Game.Wait (1);
+			Assert.True (Drawn ("about"), closing [0]);
+			Game.Do ("click settings");
+			Game.Wait (1);
+		}
+	}
+
+	[Fact]
+	public void EscapeClosingShopHelpOrAboutShowsTheBanner () {
+		Menu ();
+		foreach (string screen in new [] { "playBtn", "help", "about" }) {
+			if (screen != "playBtn") {
+				Game.Do ("click settings");
+				Game.Wait (1);
+			}
+			Game.Do ("click " + screen);
+			Game.Wait (1);
+			int before = Log.Length;
+			Game.Do ("key Escape");
+			Assert.Contains ("showBannerView()", Log.Substring (before));
+			Game.Wait (1);
+		}
+	}
+
+	[Fact]
 	public void PlayLoadsTheLevelBehindAProgressBar () {
 		Menu ();
 		Game.Do ("click playBtn");
@@ -173,7 +239,13 @@ public class MenuTests : Play {
 		bool percent = false;
 		for (int i = 0; i < 10 && Application.loadedLevel == 2; i++) {
 			Engine.Frame ();
-			percent |= GUI.drawn.Exists (d => d.content.EndsWith ("%")) && GUI.drawn.Exists (d => d.content == "progress frame");
+			GUIDraw shown = GUI.drawn.Find (d => d.content.EndsWith ("%"));
+			if (shown == null)
+				continue;
+			percent = true;
+			float full = GUI.drawn.Find (d => d.content == "progress frame").rect.width;
+			float fill = GUI.drawn.Find (d => d.content == "progress colour").rect.width;
+			Assert.Equal (full * float.Parse (shown.content.TrimEnd ('%')) / 100, fill, 0);
 		}
 		Assert.True (percent);
 		Assert.Equal (3, Application.loadedLevel);

@@ -103,6 +103,25 @@ public class PartsTests : Play {
 	}
 
 	[Fact]
+	public void AboutDeactivatedBringsAboutBackAndLeavesInfo () {
+		var menu = Make<MainMenu> ("menu");
+		menu.Info = At ("info", 0);
+		menu.about = At ("about", 0);
+		Game.Wait (0.1f);
+		menu.InfoActivated (0.5f);
+		menu.AboutActivated (0.5f);
+		Game.Wait (0.6f);
+		menu.AboutDeactivated (0.5f);
+		Game.Wait (0.6f);
+		Assert.Equal (0f, menu.about.position.y, 3);
+		menu.InfoActivated (0.5f);
+		menu.AboutActivated (0.5f);
+		Game.Wait (0.6f);
+		Assert.Equal (0f, menu.Info.position.y, 3);
+		Assert.Equal (7.75f, menu.about.position.y, 3);
+	}
+
+	[Fact]
 	public void FinishAndPauseMenusSlideInAndOut () {
 		var finish = Make<FinishMenu> ("finish");
 		finish.coinAmmount = Text ("coins");

@@ -22,6 +22,39 @@ public class RunTests : Play {
 		Assert.Equal (1.5f, Character.transform.position.y, 1);
 	}
 
+	// Whether a ground piece on the track reaches over x.
+	static bool GroundUnder (float x) {
+		foreach (GameObject go in Engine.Active ()) {
+			BoxCollider2D box = go.GetComponent<BoxCollider2D> ();
+			if (go.tag == "ground" && box != null && Mathf.Abs (x - go.transform.position.x - box.center.x) <= box.size.x / 2)
+				return true;
+		}
+		return false;
+	}
+
+	[Fact]
+	public void GroundLiesUnderEverySeamAsTheSegmentBehindIsRecycled () {
+		Level ();
+		NoEnemies ();
+		Game.Wait (1);
+		var body = Character.GetComponent<Rigidbody2D> ();
+		float[] ends = { EndPoint (0), EndPoint (1) };
+		int recycled = 0;
+		while (recycled < 10) {
+			Character.transform.position = new Vector3 (Character.transform.position.x + 1, 30, 0);
+			body.velocity = Vector2.zero;
+			Engine.Frame ();
+			for (int i = 0; i < 2; i++) {
+				if (EndPoint (i) == ends [i])
+					continue;
+				for (float x = ends [i]; x <= Character.transform.position.x; x += 0.5f)
+					Assert.True (GroundUnder (x), "no ground at " + x + " past the seam at " + ends [i]);
+				ends [i] = EndPoint (i);
+				recycled++;
+			}
+		}
+	}
+
 	[Fact]
 	public void UnicornFormLaysStylesTwentyOneToThirty () {
 		Level ();
@@ -185,6 +218,32 @@ public class RunTests : Play {
 	}
 
 	[Fact]
+	public void DoubleCoinsEndAtTheirDistanceThenMagnetAndShieldStart () {
+		Level ();
+		NoEnemies ();
+		foreach (string power in new [] { "coinPower", "MagnetPower", "sheildPower" })
+			PlayerPrefs.SetString (power, "Activated");
+		Game.Wait (1);
+		Game.Do ("click activateFivex");
+		Game.Wait (0.1f);
+		GameAttribute.instance.distance += 100;
+		Game.Wait (0.1f);
+		GameObject.Find ("CoinGrp[0][1][0]").transform.position = Character.transform.position;
+		Game.Wait (0.1f);
+		Assert.Equal (1f, GameAttribute.instance.coin);
+		Game.Do ("click activateMagnet");
+		Game.Wait (0.1f);
+		GameObject.Find ("CoinGrp[1][0][0]").transform.position = Character.transform.position + new Vector3 (4, 4, 0);
+		Game.Wait (1);
+		Assert.Equal (2f, GameAttribute.instance.coin);
+		Game.Do ("click activateSheild");
+		Game.Wait (0.1f);
+		Assert.True (Get<SpriteRenderer> ("shield").enabled);
+		EnemyOnCharacter ();
+		Assert.Equal (100f, PlayerHealth.instance.health);
+	}
+
+	[Fact]
 	public void PowerButtonsShowWhileStoredActivatedAndHideAtGameOver () {
 		Level ();
 		NoEnemies ();
@@ -301,6 +360,30 @@ public class RunTests : Play {
 		Assert.True (Character.GetComponent<BoxCollider2D> ().isTrigger);
 	}
 
+	[Fact]
+	public void ReviveIsOfferedAgainAfterACancelledOneAndARetry () {
+		Level ();
+		NoEnemies ();
+		Game.Wait (4);
+		PlayerPrefs.SetString ("relifePower", "Activated");
+		PlayerHealth.instance.health = 0;
+		EnemyOnCharacter ();
+		Game.Wait (0.1f);
+		Game.Do ("click reLifeCancel");
+		Game.Wait (0.3f);
+		EnemyOnCharacter ();
+		WaitForGameOver ();
+		Game.Do ("click GameOverRetry");
+		Game.Wait (1);
+		Assert.False (Drawn ("reLifeBtn"));
+		PlayerHealth.instance.health = 0;
+		EnemyOnCharacter ();
+		Game.Wait (0.1f);
+		Assert.True (Drawn ("reLifeBtn") && Drawn ("reLifeCancel"));
+		Game.Do ("click reLifeBtn");
+		Assert.Equal (1f, Time.timeScale);
+	}
+
 	static void WaitForGameOver () {
 		for (int i = 0; i < 20 && !GameAttribute.instance.gameOver; i++)
 			Game.Wait (0.5f);
@@ -356,13 +439,15 @@ public class RunTests : Play {
 		Level ();
 		NoEnemies ();
 		PlayerPrefs.SetFloat ("totalCollectedCoins", 1200);
+		PlayerPrefs.SetString ("relifePower", "Activated");
 		Character.transform.position = new Vector3 (1000, 1.5f, 0);
 		WaitForGameOver ();
 		Game.Do ("click GameOverShop");
 		Assert.Contains ("AdController.loadAd", Log);
 		Game.Wait (1);
-		foreach (string w in new [] { "headerShop", "totalCoinsOnShop", "buyMagnet", "buy5xCoin", "buySheild", "buyUniStart", "buyreLife", "ShopPlayBtn" })
+		foreach (string w in new [] { "headerShop", "totalCoinsOnShop", "buyMagnet", "buy5xCoin", "buySheild", "buyUniStart", "reLifeNotificationPurchased", "ShopPlayBtn" })
 			Assert.True (Drawn (w), w);
+		Assert.False (Drawn ("reLifeNotification"));
 		Game.Do ("click buyMagnet");
 		Assert.Equal (700f, PlayerPrefs.GetFloat ("totalCollectedCoins"));
 		Assert.Equal ("Activated", PlayerPrefs.GetString ("MagnetPower"));
@@ -418,6 +503,15 @@ public class RunTests : Play {
 		Game.Wait (2);
 		Assert.InRange (cam.GetComponent<Camera> ().WorldToViewportPoint (Character.transform.position).x, 0.15f, 0.3f);
 		Assert.Equal (Character.transform.position.x, GameObject.Find ("UI_life Display").transform.position.x);
+	}
+
+	[Fact]
+	public void EscapeWhilePausedReachesTheMenu () {
+		Level ();
+		Game.Do ("click pause");
+		Game.Do ("key Escape");
+		Game.Wait (2);
+		Assert.True (Drawn ("playBtn") && Drawn ("settings"));
 	}
 
 	[Fact]
