@@ -24,11 +24,12 @@ public class AdMobPluginBanner : MonoBehaviour {
 	private string adSize = string.Empty, adSizePos = string.Empty, HorizontaladSizePos = string.Empty, testDeviceIds = "TEST_DEVICE_ID";
 	
 	/// <summary>
+	/// Set in Start, since the engine allows no screen size call while the component is built.
 	/// These divide integers before converting to float, so a screen height of 1920 gives 174, not
 	/// 174.5.
 	/// </summary>
-	private float h1 = Screen.height/11;
-	private float w22 = Screen.width/5;	
+	private float h1;
+	private float w22;	
 	
 	private AndroidJavaObject activity;
 	private AndroidJavaObject ad;
@@ -38,6 +39,8 @@ public class AdMobPluginBanner : MonoBehaviour {
 	private void Start () {
 
 		instance = this;
+		h1 = Screen.height/11;
+		w22 = Screen.width/5;
 
 		// In test mode the test-device string replaces the ad unit id passed to setAdId.
 		if (isTesting) {

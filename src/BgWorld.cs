@@ -171,7 +171,7 @@ public class BgWorld : MonoBehaviour
 	{
        	if(loadingComplete)
         {         
-			if(!GameAttribute.instance.pause || !GameAttribute.instance.gameOver)
+			if(!GameAttribute.instance.pause && !GameAttribute.instance.gameOver)
 				moveBgs();
 		}
 	}

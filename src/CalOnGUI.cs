@@ -86,7 +86,7 @@ public class CalOnGUI : MonoBehaviour {
 		// Centered rect whose size follows the height factor, while x still uses the width factor.
 		Vector2 _factor = SetFactor();
 		Rect _position= new Rect();
-		_position.x = _x * _factor.x - (_sizeX * _factor.x) / 2;
+		_position.x = _x * _factor.x - (_sizeX * _factor.y) / 2;
 		_position.y = _y * _factor.y - (_sizeY * _factor.y) / 2;
 		_position.width = (_sizeX * _factor.y);
 		_position.height = (_sizeY * _factor.y);
@@ -114,7 +114,7 @@ public class CalOnGUI : MonoBehaviour {
 		Vector2 _factor = SetFactor(_screenX,_screenY);
 		Rect _position= new Rect();
 		_position.x = _x * _factor.x - (_sizeX * _factor.x) / 2;
-		_position.y = _y * _factor.y - (_sizeY * _factor.y) / 2;
+		_position.y = _y * _factor.y - (_sizeY * _factor.x) / 2;
 		_position.width = (_sizeX * _factor.x);
 		_position.height = (_sizeY * _factor.x);
 		

@@ -4,14 +4,9 @@ using UnityEngine;
 /// An enemy made by a spawner. Each hurt costs it a life; with none left it is dead and removed.
 /// </summary>
 public class Enemy : MonoBehaviour {
-	public static Enemy instance;
 	public int HP = 1;
 	[HideInInspector]
 	public bool dead;
-
-	void Awake () {
-		instance = this;
-	}
 
 	public void Hurt () {
 		HP--;

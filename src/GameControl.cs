@@ -212,6 +212,7 @@ public class GameControl : MonoBehaviour {
 			reLifeBtn.DeActivate ();
 			reLifeCancel.DeActivate ();
 			relifeActiveBtn.DeActivate ();
+			pauseBtn.Activate ();
 
 			// This flips timeScale instead of setting it, so its effect depends on whether
 			// something else paused the game first. The pause, resume, retry and quit handlers

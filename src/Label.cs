@@ -25,7 +25,7 @@ public class Label : MonoBehaviour {
 	private Rect origPos = new Rect(0,0,0,0);
 	private Vector2 startPos = new Vector2(0,0);
 	private Vector2 endPos = new Vector2(0,0);
-	private float shortTransitTime;
+	private float shortTransitTime = 0.65f;
 	private bool enabled = false;
 
 	public enum startOpt {onStart,onActivate};
@@ -75,8 +75,6 @@ public class Label : MonoBehaviour {
 			pos.x = startPos.x;
 			pos.y = startPos.y;
 			enabled = true;
-			// shortTransitTime is never assigned here, so it stays 0 and rate becomes infinity.
-			// The lerp then finishes on the first frame after initialDelay.
 			StartCoroutine(MoveLabelBy((Vector3)startPos,endPos,shortTransitTime));
 		}
 	}

@@ -573,7 +573,7 @@ public class MenuControl : MonoBehaviour {
 				play.Activate();
 				settings.Activate();
 				HelpScreen.DeActivate();
-			}else if(activateExitScreen){
+			}else if(activateExitScreen || activateRateMeScreen){
 				activateExitScreen=false;
 				Application.Quit();
 				

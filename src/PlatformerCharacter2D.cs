@@ -278,6 +278,7 @@ public class PlatformerCharacter2D : MonoBehaviour
     {
         StopCoroutine("MagnetDist");
         magnet.SetActive(true);
+        magnet.collider2D.enabled = true;
         magnetEnabled = true;
         GameAttribute.instance.magnetEnabled = true;
         distMagnet = distance;

@@ -74,10 +74,10 @@ public class PlayerHealth : MonoBehaviour {
 										// With unicorn mode on and its effect visible, the enemy
 										// is hurt instead, and lastHitTime is not updated.
 										if (GameAttribute.instance.Unicorn && Uni_Effect.GetComponent<SpriteRenderer> ().enabled
-												&& !Enemy.instance.dead) {
+												&& !col.gameObject.GetComponent<Enemy> ().dead) {
 												col.gameObject.GetComponent<Enemy> ().Hurt ();
 												OnExplode ();
-										} else if(!Enemy.instance.dead) {
+										} else if(!col.gameObject.GetComponent<Enemy> ().dead) {
 												TakeDamage (col.transform); 
 												lastHitTime = Time.time; 
 										}

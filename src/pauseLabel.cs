@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// OnGUI image that optionally slides in from off screen. With None it appears in place after
-/// initialDelay.
+/// OnGUI image that optionally slides in from off screen. With None it is drawn in place at once.
 /// </summary>
 public class pauseLabel : MonoBehaviour 
 {

@@ -9,8 +9,8 @@ public class scoreScript : MonoBehaviour {
 	private float playerScore;
 	
 	void Update () {
-		playerScore = 5f * Time.deltaTime;
-		score += (int)playerScore;
+		playerScore += 5f * Time.deltaTime;
+		score = (int)playerScore;
 		// Distance grows by 10 each frame until the run is over.
 		if(!GameAttribute.instance.gameOver){
 			GameAttribute.instance.CountDistance(10f);

@@ -274,11 +274,18 @@ public class MenuTests : Play {
 	[Fact]
 	public void RatePromptComesForAGoodBestAtMostFourTimes () {
 		PlayerPrefs.SetFloat ("bestDistance", 600);
-		PlayerPrefs.SetInt ("rateme", 3);
+		PlayerPrefs.SetInt ("rateme", 2);
 		Menu ();
 		Game.Do ("key Escape");
 		Game.Wait (1);
 		Assert.True (Drawn ("yes") && Drawn ("no") && Drawn ("rateMeLabel"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("rateme"));
+		Game.Do ("key Escape");
+		Assert.True (Engine.quit);
+		Game.Start ();
+		Menu ();
+		Game.Do ("key Escape");
+		Game.Wait (1);
 		Assert.Equal (4, PlayerPrefs.GetInt ("rateme"));
 		Game.Do ("click no");
 		Assert.True (Engine.quit);

@@ -244,11 +244,12 @@ public class PartsTests : Play {
 		number.X = 50; number.W = 2; number.H = 5;
 		number.value = 305;
 		Game.Wait (0.2f);
-		Assert.Equal (new Rect (102.4f, 76.8f, 204.8f, 76.8f).ToString (), Drawing (label).ToString ());
+		Assert.InRange (Drawing (label).y, -99f, 76f);
 		Assert.False (Draws (pause) || Draws (bg) || Draws (number));
 		pause.Activate ();
 		number.Activate ();
 		Game.Wait (1.2f);
+		Assert.Equal (new Rect (102.4f, 76.8f, 204.8f, 76.8f).ToString (), Drawing (label).ToString ());
 		Assert.Equal (409.6f, Drawing (pause).x, 1);
 		Assert.Equal (new Rect (0, 0, 1024, 768).ToString (), Drawing (bg).ToString ());
 		List<GUIDraw> digits = GUI.drawn.FindAll (d => d.owner == number);
@@ -257,7 +258,7 @@ public class PartsTests : Play {
 		label.DeActivate ();
 		pause.DeActivate ();
 		number.DeActivate ();
-		Game.Wait (0.1f);
+		Game.Wait (0.7f);
 		Assert.False (Draws (label) || Draws (pause) || Draws (number));
 	}
 
@@ -267,6 +268,13 @@ public class PartsTests : Play {
 		Assert.Equal (new Rect (462, -50, 100, 100).ToString (), cal.SetGUI (1024, 0, 200).ToString ());
 		Assert.Equal (new Rect (100, 475, 200, 50).ToString (), cal.SetGUI_Left (200, 1000, 400, 100).ToString ());
 		Assert.Equal (0.5f, cal.GetFactor ().y);
+		Assert.Equal (new Rect (462, 743, 100, 50).ToString (), cal.SetGUI (1024, 768, 200, 100, 1024, 1536).ToString ());
+		Screen.width = 2048;
+		try {
+			Assert.Equal (new Rect (974, 359, 100, 50).ToString (), cal.SetGUI (1024, 768, 200, 100, false, false).ToString ());
+		} finally {
+			Screen.width = 1024;
+		}
 		var layered = Make<SpriteRenderer> ("layered");
 		var layer = layered.gameObject.AddComponent<SetRenderingLayer> ();
 		layer.sortingLayer = "UI";

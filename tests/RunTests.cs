@@ -86,7 +86,7 @@ public class RunTests : Play {
 		Game.Do ("click jump");
 		Game.Wait (0.05f);
 		Assert.True (body.velocity.y < second);
-		Game.Wait (2.5f);
+		Game.Wait (3.1f);
 		Assert.Equal (0f, body.velocity.y);
 		Assert.Equal ("DeActivateJumpToast", PlayerPrefs.GetString ("JumpToast"));
 		Assert.False (Drawn ("jumpToast"));
@@ -113,6 +113,8 @@ public class RunTests : Play {
 	public void RocketHurtsTheEnemyItMeetsAndExplodes () {
 		Level ();
 		NoEnemies ();
+		GameObject older = EnemyOnCharacter ();
+		older.transform.position += new Vector3 (-30, 0, 0);
 		Game.Do ("click hit");
 		GameObject enemy = EnemyOnCharacter ();
 		enemy.transform.position = GameObject.Find ("rocket(Clone)").transform.position + new Vector3 (3, 0, 0);
@@ -120,6 +122,10 @@ public class RunTests : Play {
 		Assert.True (enemy == null);
 		Assert.True (GameObject.Find ("rocket(Clone)") == null);
 		Assert.True (GameObject.Find ("explosion(Clone)") != null);
+		float health = PlayerHealth.instance.health;
+		older.transform.position = Character.transform.position;
+		Game.Wait (0.1f);
+		Assert.Equal (health - 10, PlayerHealth.instance.health);
 	}
 
 	[Fact]
@@ -183,6 +189,11 @@ public class RunTests : Play {
 		Game.Wait (0.1f);
 		Assert.False (GameAttribute.instance.magnetEnabled);
 		Assert.False (PlatformerCharacter2D.instance.magnet.activeInHierarchy);
+		GameAttribute.instance.powerUpMagnetEn = true;
+		Game.Wait (0.1f);
+		GameObject.Find ("CoinGrp[1][0][1]").transform.position = Character.transform.position + new Vector3 (4, 4, 0);
+		Game.Wait (1);
+		Assert.Equal (2f, GameAttribute.instance.coin);
 	}
 
 	[Fact]
@@ -341,6 +352,7 @@ public class RunTests : Play {
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal ("DeActivated", PlayerPrefs.GetString ("relifePower"));
 		Game.Wait (0.3f);
+		Assert.True (Drawn ("pause"));
 		EnemyOnCharacter ();
 		Assert.Equal (100f, PlayerHealth.instance.health);
 	}
@@ -483,6 +495,10 @@ public class RunTests : Play {
 		Assert.Equal (((int)GameAttribute.instance.distance).ToString (), Get<GUIText> ("score").text);
 		Assert.Equal ("0", Get<GUIText> ("coin").text);
 		Assert.True (GameObject.Find ("bonus") == null);
+		var score = Get<scoreScript> ("score");
+		Assert.InRange (score.score, 24, 27);
+		score.enabled = false;
+		Assert.Equal (score.score * 100, PlayerPrefs.GetInt ("score"));
 	}
 
 	[Fact]
@@ -532,7 +548,7 @@ public class RunTests : Play {
 		Game.Wait (0.1f);
 		Assert.True (GameAttribute.instance.Unicorn);
 		Assert.True (Drawn ("unicornTransferToast"));
-		Game.Wait (2.6f);
+		Game.Wait (3.3f);
 		Assert.Equal ("DeActivateuniToast", PlayerPrefs.GetString ("uniToast"));
 		Assert.False (Drawn ("unicornTransferToast"));
 		power.transform.position = Character.transform.position;
