@@ -231,9 +231,9 @@ public class BgWorld : MonoBehaviour
 				int numObj = 12;
 				for(int l=0; l<numObj; ++l)
 				{
-			   		// Coin groups all reuse the coin prefab (index 2). Here itemID holds the group
+			   		// Coin groups all reuse the coin prefab. Here itemID holds the group
 			   		// index rather than the prefab index.
-			   		GameObject subObj       = (GameObject)Instantiate(item_Prefab[2], posStart, Quaternion.identity);
+			   		GameObject subObj       = (GameObject)Instantiate(item_Prefab[PF_ITEM.Coin], posStart, Quaternion.identity);
 					subObj.name 			= "CoinGrp[" + i + "][" + k + "][" + l + "]";
 					subObj.tag				= "Item";				
 					Item it               	= subObj.GetComponent<Item>();
@@ -832,9 +832,9 @@ public class BgWorld : MonoBehaviour
 			charName = ret[2];
 			charRpath= ret[3];
 	
-			// The end point (31) is pushed one BgStep to the right of its column, to the far edge
+			// The end point (GD.EP) is pushed one BgStep to the right of its column, to the far edge
 			// of that cell. Column 7 gives 7*12+12 = 96, one full BgWidth.
-			if(charName==31)
+			if(charName==GD.EP)
 			{				
 				lx = startCol*BgStep+BgStep;
 			}
@@ -846,25 +846,25 @@ public class BgWorld : MonoBehaviour
 			}		
 
 			print("startRow = " + startRow);
-			// Rows 0 to 4 map top to bottom onto fixed heights from 5.5 down to -5.5. Any other
+			// Rows GD.TOP to GD.BOT map top to bottom onto fixed heights from 5.5 down to -5.5. Any other
 			// row value keeps the ly from the previous character.
-			if(startRow==0)
+			if(startRow==GD.TOP)
 			{
 				ly = topLy;
 			}
-			else if(startRow==1)
+			else if(startRow==GD.SUBT)
 			{
 				ly = subtLy;
 			}
-			else if(startRow==2)
+			else if(startRow==GD.MID)
 			{
 				ly = midLy;
 			}
-			else if(startRow==3)
+			else if(startRow==GD.SUBB)
 			{
 				ly = subbLy;
 			}
-			else if(startRow==4)
+			else if(startRow==GD.BOT)
 			{
 				ly = botLy;
 			}
@@ -925,113 +925,113 @@ public class BgWorld : MonoBehaviour
 					break;
 
 				//updated
-				case 9:
+				case GD.GND2_S1:
 					qBg[SM].gndComp[2].gndObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[2].gndObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[2].gndObj[1].bgItemActive = true;
 					break;
 
-				case 10:
+				case GD.GND2_S2:
 					qBg[SM].gndComp[2].gndObj[2].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[2].gndObj[2].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[2].gndObj[2].bgItemActive = true;
 					break;
-				case 11:
+				case GD.GND2_S3:
 					qBg[SM].gndComp[2].gndObj[3].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[2].gndObj[3].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[2].gndObj[3].bgItemActive = true;
 					break;
-				case 12:
+				case GD.GND3_S0:
 					qBg[SM].gndComp[3].gndObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[3].gndObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[3].gndObj[0].bgItemActive = true;
 					break;
-				case 13:
+				case GD.GND3_S1:
 					qBg[SM].gndComp[3].gndObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[3].gndObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[3].gndObj[1].bgItemActive = true;
 					break;
-				case 14:
+				case GD.GND3_S2:
 					qBg[SM].gndComp[3].gndObj[2].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[3].gndObj[2].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[3].gndObj[2].bgItemActive = true;
 					break;
-				case 15:
+				case GD.GND3_S3:
 					qBg[SM].gndComp[3].gndObj[3].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[3].gndObj[3].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[3].gndObj[3].bgItemActive = true;
 					break;
 
-				case 32:
+				case GD.LGND0_S0:
 					qBg[SM].gndComp[4].gndObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[4].gndObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[4].gndObj[0].bgItemActive = true;								
 					break;
-				case 33:
+				case GD.LGND0_S1:
 					qBg[SM].gndComp[4].gndObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[4].gndObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[4].gndObj[1].bgItemActive = true;								
 					break;
-				case 34:
+				case GD.LGND1_S0:
 					qBg[SM].gndComp[5].gndObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[5].gndObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[5].gndObj[0].bgItemActive = true;								
 					break;
-				case 35:
+				case GD.LGND1_S1:
 					qBg[SM].gndComp[5].gndObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[5].gndObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[5].gndObj[1].bgItemActive = true;								
 					break;
-				case 36:
+				case GD.LGND2_S0:
 					qBg[SM].gndComp[6].gndObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[6].gndObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[6].gndObj[0].bgItemActive = true;								
 					break;
-				case 37:
+				case GD.LGND2_S1:
 					qBg[SM].gndComp[6].gndObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[6].gndObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[6].gndObj[1].bgItemActive = true;								
 					break;
-				case 38:
+				case GD.LGND3_S0:
 					qBg[SM].gndComp[7].gndObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[7].gndObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[7].gndObj[0].bgItemActive = true;								
 					break;
-				case 39:
+				case GD.LGND3_S1:
 					qBg[SM].gndComp[7].gndObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[7].gndObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[7].gndObj[1].bgItemActive = true;								
 					break;
-				case 40:
+				case GD.LGND4_S0:
 					qBg[SM].gndComp[8].gndObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[8].gndObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[8].gndObj[0].bgItemActive = true;								
 					break;
-				case 41:
+				case GD.LGND4_S1:
 					qBg[SM].gndComp[8].gndObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].gndComp[8].gndObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].gndComp[8].gndObj[1].bgItemActive = true;								
 					break;
 
 				//items
-				case 16:
+				case GD.ROCK0:
 					qBg[SM].hurdle[0].itemObj[0].transform.parent = qBg[SM].parentObj.transform;
 					// Some codes place their object one unit above the row height, and the
 					// matching codes place theirs exactly on the row.
 					qBg[SM].hurdle[0].itemObj[0].transform.localPosition = new Vector3(lx, ly+1f, 0);
 					qBg[SM].hurdle[0].itemObj[0].itemActive = true;				
 					break;
-				case 17:
+				case GD.ROCK1:
 					qBg[SM].hurdle[0].itemObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].hurdle[0].itemObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].hurdle[0].itemObj[1].itemActive = true;					
 					break;
-				case 18:
+				case GD.TREE0:
 					qBg[SM].hurdle[1].itemObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].hurdle[1].itemObj[0].transform.localPosition = new Vector3(lx, ly+1f, 0);
 					qBg[SM].hurdle[1].itemObj[0].itemActive = true;				
 					break;
-				case 19:
+				case GD.TREE1:
 					qBg[SM].hurdle[1].itemObj[1].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].hurdle[1].itemObj[1].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].hurdle[1].itemObj[1].itemActive = true;				
@@ -1039,7 +1039,7 @@ public class BgWorld : MonoBehaviour
 
 				//
 				//2-story jump
-				case 20:
+				case GD.POWER_2X:
 					// The 2-story jump offsets raise power-ups and coin arcs above the row height,
 					// by gnd0Yoff (5) or gnd1Yoff (4), or by a plain 3 for the grids.
 					ly=ly+gnd0Yoff;
@@ -1047,13 +1047,13 @@ public class BgWorld : MonoBehaviour
 					qBg[SM].hurdle[3].itemObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].hurdle[3].itemObj[0].itemActive = true;				
 					break;
-				case 21:
+				case GD.POWER_MAGNET:
 					ly=ly+gnd0Yoff;				
 					qBg[SM].hurdle[4].itemObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].hurdle[4].itemObj[0].transform.localPosition = new Vector3(lx, ly, 0);
 					qBg[SM].hurdle[4].itemObj[0].itemActive = true;				
 					break;
-				case 22:
+				case GD.POWER_TRANSFORM:
 					ly=ly+gnd0Yoff;				
 					qBg[SM].hurdle[5].itemObj[0].transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].hurdle[5].itemObj[0].transform.localPosition = new Vector3(lx, ly, 0);
@@ -1062,55 +1062,55 @@ public class BgWorld : MonoBehaviour
 				
 				
 				//coin
-				case 23:
+				case GD.GND0_COINGRP_LIN:
 					numCoins = 6;					
 					ly=ly+gnd0Yoff;									
 					for(int k = 0; k<numCoins; ++k)
 					{
 						// Coin positions come from lookup tables in BgLut, offset from lx and ly.
 						// Arc tables subtract Y to go down from the raised start, while the grid
-						// table (index 0) adds Y.
-						float nx = lx + bl.BgLutObj[3].getX(k);
-						float ny = ly - bl.BgLutObj[3].getY(k);
+						// table (GD.SIN_LUT0) adds Y.
+						float nx = lx + bl.BgLutObj[GD.COS_LUT0].getX(k);
+						float ny = ly - bl.BgLutObj[GD.COS_LUT0].getY(k);
 						qBg[SM].coinGrp[0].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[0].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[0].itemObj[k].itemActive = true;
 						++ic;
 					}
 					break;
-				case 24:
+				case GD.GND0_COINGRP_GIG_GAG:
 					numCoins = 8;					
 					ly=ly+3f;
 					for(int k = 0; k<numCoins; ++k)
 					{
-						float nx = lx + bl.BgLutObj[0].getX(k);
-						float ny = ly + bl.BgLutObj[0].getY(k);
+						float nx = lx + bl.BgLutObj[GD.SIN_LUT0].getX(k);
+						float ny = ly + bl.BgLutObj[GD.SIN_LUT0].getY(k);
 						qBg[SM].coinGrp[1].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[1].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[1].itemObj[k].itemActive = true;
 						++ic;
 					}
 					break;
-				case 25:
+				case GD.GND1_COINGRP_LIN:
 					numCoins = 7;		
 					ly=ly+gnd1Yoff;
 					for(int k = 0; k<numCoins; ++k)
 					{
-						float nx = lx + bl.BgLutObj[1].getX(k);
-						float ny = ly - bl.BgLutObj[1].getY(k);
+						float nx = lx + bl.BgLutObj[GD.SIN_LUT1].getX(k);
+						float ny = ly - bl.BgLutObj[GD.SIN_LUT1].getY(k);
 						qBg[SM].coinGrp[2].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[2].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[2].itemObj[k].itemActive = true;
 						++ic;
 					}
 					break;
-				case 26:
+				case GD.GND1_COINGRP_RND:
 					numCoins = 8;
 					ly=ly+gnd1Yoff;
 					for(int k = 0; k<numCoins; ++k)
 					{
-						float nx = lx + bl.BgLutObj[2].getX(k);
-						float ny = ly - bl.BgLutObj[2].getY(k);
+						float nx = lx + bl.BgLutObj[GD.SIN_LUT2].getX(k);
+						float ny = ly - bl.BgLutObj[GD.SIN_LUT2].getY(k);
 						qBg[SM].coinGrp[3].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[3].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[3].itemObj[k].itemActive = true;
@@ -1118,56 +1118,56 @@ public class BgWorld : MonoBehaviour
 					}
 					break;
 			
-				case 27:
+				case GD.GND2_COINGRP_LIN:
 					numCoins = 6;					
 					ly=ly+gnd0Yoff;			
 					for(int k = 0; k<numCoins; ++k)
 					{
-						float nx = lx + bl.BgLutObj[4].getX(k);
-						float ny = ly - bl.BgLutObj[4].getY(k);
+						float nx = lx + bl.BgLutObj[GD.COS_LUT1].getX(k);
+						float ny = ly - bl.BgLutObj[GD.COS_LUT1].getY(k);
 						qBg[SM].coinGrp[4].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[4].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[4].itemObj[k].itemActive = true;
 						++ic;
 					}
 					break;
-				case 28:
+				case GD.GND2_COINGRP_RND:
 					// Nine coins fill the 3x3 grid from table 0. The reset loops clear exactly
 					// nine coins per group.
 					numCoins = 9;					
 					ly=ly+3f;		
 					for(int k = 0; k<numCoins; ++k)
 					{
-						float nx = lx + bl.BgLutObj[0].getX(k);	
-						float ny = ly + bl.BgLutObj[0].getY(k);
+						float nx = lx + bl.BgLutObj[GD.SIN_LUT0].getX(k);	
+						float ny = ly + bl.BgLutObj[GD.SIN_LUT0].getY(k);
 						qBg[SM].coinGrp[5].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[5].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[5].itemObj[k].itemActive = true;
 						++ic;
 					}	
 					break;				
-				case 29:
+				case GD.GND3_COINGRP_LIN:
 					numCoins = 6;		
 					ly=ly+gnd1Yoff;		
 
 					for(int k = 0; k<numCoins; ++k)
 					{
-						float nx = lx + bl.BgLutObj[1].getX(k);
-						float ny = ly - bl.BgLutObj[1].getY(k);
+						float nx = lx + bl.BgLutObj[GD.SIN_LUT1].getX(k);
+						float ny = ly - bl.BgLutObj[GD.SIN_LUT1].getY(k);
 						qBg[SM].coinGrp[6].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[6].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[6].itemObj[k].itemActive = true;
 						++ic;
 					}
 					break;
-				case 30:
+				case GD.GND3_COINGRP_RND:
 					numCoins = 6;		
 					ly=ly+gnd1Yoff;	
 
 					for(int k = 0; k<numCoins; ++k)
 					{
-						float nx = lx + bl.BgLutObj[2].getX(k);
-						float ny = ly - bl.BgLutObj[2].getY(k);
+						float nx = lx + bl.BgLutObj[GD.SIN_LUT2].getX(k);
+						float ny = ly - bl.BgLutObj[GD.SIN_LUT2].getY(k);
 						qBg[SM].coinGrp[7].itemObj[k].transform.parent = qBg[SM].parentObj.transform;
 						qBg[SM].coinGrp[7].itemObj[k].transform.localPosition = new Vector3(nx, ny, 0);
 						qBg[SM].coinGrp[7].itemObj[k].itemActive = true;
@@ -1176,7 +1176,7 @@ public class BgWorld : MonoBehaviour
 					break;
 
 				//EndPoint
-				case 31:					
+				case GD.EP:					
 					qBg[SM].EpObj.transform.parent = qBg[SM].parentObj.transform;
 					qBg[SM].EpObj.transform.localPosition = new Vector3(lx, ly, 0);					
 					// After the end point is placed, lx and ly hold its world position instead of
