@@ -45,8 +45,6 @@ public class AdMobPluginBanner : MonoBehaviour {
 		// In test mode the test-device string replaces the ad unit id passed to setAdId.
 		if (isTesting) {
 			publisherId = testDeviceIds;
-		} else {
-			publisherId = publisherId;
 		}
 		
 		// CreateBannerAd registers this name as the plugin's callback handler. The onAd* methods

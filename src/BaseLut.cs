@@ -34,14 +34,14 @@ public class BaseLut : MonoBehaviour
 	public float getX(int id) {
 		float val = 0.0f;
 		int index = id * 2;
-		val = (float)charsRow0[index];
+		val = charsRow0[index];
 		return val;
 	}
 
 	public float getY(int id) {
 		float val = 0.0f;
 		int index = id * 2+1;
-		val = (float)charsRow0[index];
+		val = charsRow0[index];
 		return val;
 	}
 

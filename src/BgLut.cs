@@ -29,8 +29,8 @@ public class BgLut : MonoBehaviour
 		for(int i=0; i<numChars; i++)
 		{
 			float x=0.0f, y=0.0f;
-			x = ((float)offset) * 1.5f;
-			float sinValue = ((float)i) * sep;
+			x = offset * 1.5f;
+			float sinValue = i * sep;
 			y = 1f * Mathf.Sin(sinValue);
 			BgLutObj[GD.SIN_LUT0].addVal(x, y);
 			offset++;
@@ -44,8 +44,8 @@ public class BgLut : MonoBehaviour
 		for(int i=0; i<numChars; i++)
 		{
 			float x=0.0f, y=0.0f;
-			x = ((float)offset) * 2f;
-			float sinValue = ((float)i) * sep;
+			x = offset * 2f;
+			float sinValue = i * sep;
 			y = 3f * Mathf.Sin(sinValue);
 			BgLutObj[GD.SIN_LUT1].addVal(x, y);
 			offset++;
@@ -59,8 +59,8 @@ public class BgLut : MonoBehaviour
 		for(int i=0; i<numChars; i++)
 		{
 			float x=0.0f, y=0.0f;
-			x = ((float)offset) * 2f;
-			float sinValue = ((float)i) * sep;
+			x = offset * 2f;
+			float sinValue = i * sep;
 			y = 3f * Mathf.Sin(sinValue);
 			BgLutObj[GD.SIN_LUT2].addVal(x, y);
 			offset++;
@@ -74,8 +74,8 @@ public class BgLut : MonoBehaviour
 		for(int i=0; i<numChars; i++)
 		{
 			float x=0.0f, y=0.0f;
-			x = ((float)offset) * 2f;
-			float cosValue = ((float)i) * sep;
+			x = offset * 2f;
+			float cosValue = i * sep;
 			y = 2f * Mathf.Cos(cosValue);
 			BgLutObj[GD.COS_LUT0].addVal(x, y);
 			offset++;
@@ -89,8 +89,8 @@ public class BgLut : MonoBehaviour
 		for(int i=0; i<numChars; i++)
 		{
 			float x=0.0f, y=0.0f;
-			x = ((float)offset) * 2f;
-			float cosValue = ((float)i) * sep;
+			x = offset * 2f;
+			float cosValue = i * sep;
 			y = 3f * Mathf.Cos(cosValue);
 			BgLutObj[GD.COS_LUT1].addVal(x, y);
 			offset++;

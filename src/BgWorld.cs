@@ -820,8 +820,7 @@ public class BgWorld : MonoBehaviour
 		int cnt = gs.BgStyleObj[style].getNumChars(row); //updated
 		int ic=0;
 		
-		float lx = 0f, ly = 0f, lz = 0f;
-		float ang = 0f;
+		float lx = 0f, ly = 0f;
 		
 		//char
 		for(int i=0; i<cnt; ++i)

@@ -75,7 +75,7 @@ public class Label : MonoBehaviour {
 			pos.x = startPos.x;
 			pos.y = startPos.y;
 			enabled = true;
-			StartCoroutine(MoveLabelBy((Vector3)startPos,endPos,shortTransitTime));
+			StartCoroutine(MoveLabelBy(startPos,endPos,shortTransitTime));
 		}
 	}
 	/// <summary>
@@ -87,7 +87,7 @@ public class Label : MonoBehaviour {
 			pos.x = startPos.x;
 			pos.y = startPos.y;
 			enabled = true;
-			StartCoroutine(MoveLabelBy((Vector3)startPos,endPos,shortTransitTime));
+			StartCoroutine(MoveLabelBy(startPos,endPos,shortTransitTime));
 		}
 	}
 	public void fadeOverlay(SpriteRenderer overlay){

@@ -50,7 +50,7 @@ public class Platformer2DUserControl : MonoBehaviour
                 }
                 else
                 {
-                    speed = 00.5f;
+                    speed = 0.5f;
                 }
             }
             // The value is a multiplier for maxSpeed: 1.5 normally, 2.0 in the fast form, 3.8 on a
