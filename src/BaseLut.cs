@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class BaseLut : MonoBehaviour 
 {
 	private int lutName; //Number assigned to identify the lut's
-	private List<float> charsRow0 = new List<float>();
+	private List<float> values = new List<float>();
 
 	public BaseLut () {
 	}
@@ -21,27 +21,27 @@ public class BaseLut : MonoBehaviour
 	/// Values are stored as flat x,y pairs: entry id sits at index 2*id (x) and 2*id+1 (y).
 	/// </summary>
 	public void addVal(float x, float y) {
-		charsRow0.Add(x);
-		charsRow0.Add(y);
+		values.Add(x);
+		values.Add(y);
 	}
 
 	public int getNumVal() {
 		int val=0; 
-		val = charsRow0.Count/2;
+		val = values.Count/2;
 		return val;
 	}
 
 	public float getX(int id) {
 		float val = 0.0f;
 		int index = id * 2;
-		val = charsRow0[index];
+		val = values[index];
 		return val;
 	}
 
 	public float getY(int id) {
 		float val = 0.0f;
 		int index = id * 2+1;
-		val = charsRow0[index];
+		val = values[index];
 		return val;
 	}
 
@@ -49,9 +49,9 @@ public class BaseLut : MonoBehaviour
 	/// After this, every other method throws, because the list is gone.
 	/// </summary>
 	public void nullObjects() {
-		if (charsRow0 != null) {
-			charsRow0.Clear();
-			charsRow0 = null;
+		if (values != null) {
+			values.Clear();
+			values = null;
 		}
 	}
 }

@@ -32,16 +32,16 @@ public class BaseStyleSeq : MonoBehaviour
 	/// pairs and curId 2 it returns pair 2 and curId becomes 0. With no pairs it throws.
 	/// </summary>
 	public int[] getStyleSeq() {
-		int[] charName = new int[2];
+		int[] range = new int[2];
 		int valId = curId * 2;
-		charName[0] = styleSeq[valId];
-		charName[1] = styleSeq[valId+1];
+		range[0] = styleSeq[valId];
+		range[1] = styleSeq[valId+1];
 		curId++;		
 		if(curId>=getNumStyleSeq())
 		{
 			curId = 0;
 		}
-		return charName;
+		return range;
 	}
 
 	public int getNumStyleSeq() {

@@ -96,44 +96,44 @@ public class BaseStylesHorz : MonoBehaviour
 	/// past the row's count throws.
 	/// </summary>
 	public int[] getChars(int rowNo, int id) {		
-		int[] charName = new int[5];
+		int[] entry = new int[5];
 		int valId = id * 4;		
 		if(rowNo==0)
 		{
-			charName[0] = charsRow0[valId];
-			charName[1] = charsRow0[valId+1];
-			charName[2] = charsRow0[valId+2];
-			charName[3] = charsRow0[valId+3];						
+			entry[0] = charsRow0[valId];
+			entry[1] = charsRow0[valId+1];
+			entry[2] = charsRow0[valId+2];
+			entry[3] = charsRow0[valId+3];						
 		}
 		if(rowNo==1)
 		{
-			charName[0] = charsRow1[valId];
-			charName[1] = charsRow1[valId+1];
-			charName[2] = charsRow1[valId+2];
-			charName[3] = charsRow1[valId+3];						
+			entry[0] = charsRow1[valId];
+			entry[1] = charsRow1[valId+1];
+			entry[2] = charsRow1[valId+2];
+			entry[3] = charsRow1[valId+3];						
 		}		
 		if(rowNo==2)
 		{
-			charName[0] = charsRow2[valId];
-			charName[1] = charsRow2[valId+1];
-			charName[2] = charsRow2[valId+2];
-			charName[3] = charsRow2[valId+3];						
+			entry[0] = charsRow2[valId];
+			entry[1] = charsRow2[valId+1];
+			entry[2] = charsRow2[valId+2];
+			entry[3] = charsRow2[valId+3];						
 		}
 		if(rowNo==3)
 		{
-			charName[0] = charsRow3[valId];
-			charName[1] = charsRow3[valId+1];
-			charName[2] = charsRow3[valId+2];
-			charName[3] = charsRow3[valId+3];						
+			entry[0] = charsRow3[valId];
+			entry[1] = charsRow3[valId+1];
+			entry[2] = charsRow3[valId+2];
+			entry[3] = charsRow3[valId+3];						
 		}
 		if(rowNo==4)
 		{
-			charName[0] = charsRow4[valId];
-			charName[1] = charsRow4[valId+1];
-			charName[2] = charsRow4[valId+2];
-			charName[3] = charsRow4[valId+3];						
+			entry[0] = charsRow4[valId];
+			entry[1] = charsRow4[valId+1];
+			entry[2] = charsRow4[valId+2];
+			entry[3] = charsRow4[valId+3];						
 		}
-		return charName;
+		return entry;
 	}
 
 	/// <summary>
@@ -141,11 +141,11 @@ public class BaseStylesHorz : MonoBehaviour
 	/// the first one found wins, scanning rows 0 to 4. With no entries it returns 0.
 	/// </summary>
 	public int getFirstCharName() {
-		int[] charName = new int[4];
+		int[] entry = new int[4];
 		int charCol = 0;
 		int charRow = 0;
-		int charNm  = 0; 
-		int chargPath = 0;
+		int charName  = 0; 
+		int charRpath = 0;
 		int numChars = 0;
 		int charFirstCol = 100;
 		int charFirstName = 0;
@@ -154,15 +154,15 @@ public class BaseStylesHorz : MonoBehaviour
 			numChars = getNumChars(i);
 			for(int j=0; j<numChars ; j++)
 			{
-				charName = getChars(i, j);
-				charCol  = charName[0];
-				charRow = charName[1];
-				charNm = charName[2];
-				chargPath = charName[3];
+				entry = getChars(i, j);
+				charCol  = entry[0];
+				charRow = entry[1];
+				charName = entry[2];
+				charRpath = entry[3];
 				if(charCol<charFirstCol)
 				{
 					charFirstCol = charCol;
-					charFirstName = charNm;
+					charFirstName = charName;
 				}
 			}
 		} 
@@ -174,11 +174,11 @@ public class BaseStylesHorz : MonoBehaviour
 	/// returns 0. On ties, the first one found wins.
 	/// </summary>
 	public int getLastCharName() {
-		int[] charName = new int[4];
+		int[] entry = new int[4];
 		int charCol = 0;
 		int charRow = 0;
-		int charNm  = 0; 
-		int chargPath = 0;
+		int charName  = 0; 
+		int charRpath = 0;
 		int numChars = 0;
 		int charLastCol = 0;
 		int charLastName = 0;
@@ -187,15 +187,15 @@ public class BaseStylesHorz : MonoBehaviour
 			numChars = getNumChars(i);
 			for(int j=0; j<numChars ; j++)
 			{
-				charName = getChars(i, j);
-				charCol  = charName[0];
-				charRow = charName[1];
-				charNm = charName[2];
-				chargPath = charName[3];
+				entry = getChars(i, j);
+				charCol  = entry[0];
+				charRow = entry[1];
+				charName = entry[2];
+				charRpath = entry[3];
 				if(charCol>charLastCol)
 				{
 					charLastCol = charCol;
-					charLastName = charNm;
+					charLastName = charName;
 				}
 			}
 		} 

@@ -43,7 +43,7 @@ public class GameControl : MonoBehaviour {
 	private Button activateFivex;
 	private Button activateSheild;
 	private Label coinSymbol;
-	private pauseLabel relifeActiveBtn;
+	private pauseLabel relifeLabel;
 
 	private Button shop;
 	private bool shopActivate;
@@ -93,7 +93,7 @@ public class GameControl : MonoBehaviour {
 		activateFivex = (Button)GameObject.Find("activateFivex").GetComponent ("Button");
 		activateSheild = (Button)GameObject.Find ("activateSheild").GetComponent ("Button");
 		shop = (Button)GameObject.Find ("GameOverShop").GetComponent ("Button");
-		relifeActiveBtn= (pauseLabel)GameObject.Find ("relifeLabel").GetComponent ("pauseLabel");
+		relifeLabel= (pauseLabel)GameObject.Find ("relifeLabel").GetComponent ("pauseLabel");
 		shopPlay = (Button)GameObject.Find ("ShopPlayBtn").GetComponent ("Button");
 		// The best distance is read once here, so a new record set during this run does not raise
 		// the threshold checked in Update.
@@ -197,7 +197,7 @@ public class GameControl : MonoBehaviour {
 		// button hidden.
 		if (GameAttribute.instance.activateRelife && !GameAttribute.instance.reLifeCanceled && !cancelPressed) {
 
-			relifeActiveBtn.Activate ();
+			relifeLabel.Activate ();
 			reLifeBtn.Activate ();
 			reLifeCancel.Activate ();
 
@@ -211,7 +211,7 @@ public class GameControl : MonoBehaviour {
 
 			reLifeBtn.DeActivate ();
 			reLifeCancel.DeActivate ();
-			relifeActiveBtn.DeActivate ();
+			relifeLabel.DeActivate ();
 			pauseBtn.Activate ();
 
 			// This flips timeScale instead of setting it, so its effect depends on whether
@@ -229,7 +229,7 @@ public class GameControl : MonoBehaviour {
 			cancelPressed = true;
 			reLifeBtn.DeActivate ();
 			reLifeCancel.DeActivate ();
-			relifeActiveBtn.DeActivate ();
+			relifeLabel.DeActivate ();
 			if (Time.timeScale == 1) {
 				Time.timeScale = 0;
 			} else {

@@ -137,13 +137,13 @@ public class pauseButton : MonoBehaviour
 
 	private bool hitTest(Vector3 pt)
 	{
-		bool hitITest = false;
+		bool hitTest = false;
 		// Input positions count y from the bottom, while GUI rects count it from the top.
 		pt.y = sh - pt.y;
 		if(pos.Contains(pt)){
-			hitITest = true;
+			hitTest = true;
 		}
-		return hitITest;
+		return hitTest;
 	}
 	
 	void Update(){
