@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu's jobs, played through the example's commands.
+/// What a player does in the menu and the shop, played through the example's commands.
 /// </summary>
 public class MenuTests : Play {
 	[Fact]

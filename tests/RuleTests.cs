@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules the jobs rest on: stored values and totals, pickups, and the level tables as BgWorld
+/// The rules the game rests on: stored values and totals, pickups, and the level tables as BgWorld
 /// reads them.
 /// </summary>
 public class RuleTests : Play {

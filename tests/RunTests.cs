@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The run's jobs in CaveScene, played through the example's commands.
+/// What a player does in a run in CaveScene, played through the example's commands.
 /// </summary>
 public class RunTests : Play {
 	static float EndPoint (int segment) { return GameObject.Find ("BgEpObj[" + segment + "]").transform.position.x; }
