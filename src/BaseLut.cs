@@ -26,23 +26,15 @@ public class BaseLut : MonoBehaviour
 	}
 
 	public int getNumVal() {
-		int val=0; 
-		val = values.Count/2;
-		return val;
+		return values.Count/2;
 	}
 
 	public float getX(int id) {
-		float val = 0.0f;
-		int index = id * 2;
-		val = values[index];
-		return val;
+		return values[id * 2];
 	}
 
 	public float getY(int id) {
-		float val = 0.0f;
-		int index = id * 2+1;
-		val = values[index];
-		return val;
+		return values[id * 2+1];
 	}
 
 	/// <summary>

@@ -45,9 +45,7 @@ public class BaseStyleSeq : MonoBehaviour
 	}
 
 	public int getNumStyleSeq() {
-		int val=0; 
-		val = styleSeq.Count/2;
-		return val;
+		return styleSeq.Count/2;
 	}
 
 	public void nullObjects() {
